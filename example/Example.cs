@@ -8,5 +8,5 @@ using Vintagestory.API.Common.Entities;
 var api = new StubGame();
 api.Start(new HorsePlowModSystem());
 var item = (IWearableShapeSupplier)Activator.CreateInstance(api.ItemClasses["ItemWorkCollar"]);
-var shape = item.GetShape(new ItemStack(), new Entity { World = api, Code = new AssetLocation("game", args[0]) }, "");
-Console.WriteLine(JsonConvert.SerializeObject(shape, Formatting.Indented));
+var entity = new Entity { World = api, Code = new AssetLocation("game", args[0]) };
+Console.WriteLine(JsonConvert.SerializeObject(item.GetShape(new ItemStack(), entity, ""), Formatting.Indented));

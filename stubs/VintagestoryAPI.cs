@@ -82,7 +82,7 @@ namespace Vintagestory.API.Common
     {
         public string Name;
         public double[] From, To, RotationOrigin;
-        public double RotationX, RotationY, RotationZ, ScaleX, ScaleY, ScaleZ;
+        public double RotationX, RotationY, RotationZ, ScaleX = 1, ScaleY = 1, ScaleZ = 1;
         public ShapeElement[] Children;
 
         [JsonIgnore] public ShapeElement ParentElement;
