@@ -66,6 +66,7 @@ namespace HorsePlowMod
             var wrapper = new ShapeElement
             {
                 Name = "horseplow-workcollar-transform-root",
+                StepParentName = originalRoots[0]?.StepParentName,
                 From = new double[] { transform.Translation.X, transform.Translation.Y, transform.Translation.Z },
                 To = new double[] { transform.Translation.X, transform.Translation.Y, transform.Translation.Z },
                 RotationOrigin = new double[] { transform.Translation.X, transform.Translation.Y, transform.Translation.Z },

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using Newtonsoft.Json;
 using Vintagestory.API.Common.Entities;
 
@@ -80,7 +79,7 @@ namespace Vintagestory.API.Common
 
     public sealed class ShapeElement
     {
-        public string Name;
+        public string Name, StepParentName;
         public double[] From, To, RotationOrigin;
         public double RotationX, RotationY, RotationZ, ScaleX = 1, ScaleY = 1, ScaleZ = 1;
         public ShapeElement[] Children;
@@ -124,7 +123,7 @@ namespace Vintagestory.API.Common
             modSystem.Start(this);
         }
 
-        public T GetModSystem<T>() where T : ModSystem => modSystems.OfType<T>().FirstOrDefault();
+        public T GetModSystem<T>() where T : ModSystem => (T)modSystems.Find(system => system is T);
 
         public void RegisterItemClass(string className, Type itemType) => ItemClasses[className] = itemType;
 

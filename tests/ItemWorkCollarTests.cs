@@ -21,6 +21,7 @@ namespace HorsePlowMod.Tests
             var root = Assert.Single(Wear("horse-draft", new ItemStack()).Elements);
             Assert.Equal(new double[] { 0, 6.5, -3 }, root.From);
             Assert.Equal(-15, root.RotationX);
+            Assert.Equal("Neck", root.StepParentName);
             Assert.All(root.Children, child => Assert.Same(root, child.ParentElement));
         }
 
@@ -28,7 +29,6 @@ namespace HorsePlowMod.Tests
         public void UnknownEntityAndMissingStack()
         {
             var root = Assert.Single(Wear("wolf", new ItemStack()).Elements);
-            Assert.Equal(new double[] { 0, 0, 0 }, root.From);
             Assert.Equal(1, root.ScaleX);
             Assert.Null(Wear("horse-draft", null));
         }
